@@ -50,7 +50,7 @@ namespace Schacht {
 		void calcXpYp(Double winkel, Double r, out Double xp, out Double yp) {
 			// The angle is folded into one quadrant (0–100 gon); the sign of xp and yp is chosen
 			// below from the original winkel.
-			Double rBogenmass = 0, winkel_aussen = 0, winkel_innen = 0, zw = winkel;
+			Double hoehe = 0, weite = 0, winkel_innen = 0, zw = winkel;
 			if (zw > 100 && zw <= 200) {
 				zw = 100 - (zw - 100);
 			} else if (zw > 200 && zw <= 300) {
@@ -61,15 +61,15 @@ namespace Schacht {
 			winkel_innen = 100 - zw;
 			// Math.PI * 0.005 is π/200, converting gon to radians. Example: winkel 50 gives
 			// winkel_innen 50, so yp = r·sin(π/4).
-			rBogenmass = r * Math.Sin(winkel_innen * Math.PI * 0.005);
-			winkel_aussen = r * Math.Cos(winkel_innen * Math.PI * 0.005);
+			hoehe = r * Math.Sin(winkel_innen * Math.PI * 0.005);
+			weite = r * Math.Cos(winkel_innen * Math.PI * 0.005);
 
 			// winkel 0 or 400 gives xp 0, yp r: the pointer points straight up, and it turns
 			// clockwise as the angle grows.
-			if (winkel >= 0 && winkel <= 100) { xp = winkel_aussen; yp = rBogenmass; }
-			else if (winkel > 100 && winkel <= 200) { xp = winkel_aussen; yp = -rBogenmass; }
-			else if (winkel > 200 && winkel <= 300) { xp = -winkel_aussen; yp = -rBogenmass; }
-			else { xp = -winkel_aussen; yp = rBogenmass; }
+			if (winkel >= 0 && winkel <= 100) { xp = weite; yp = hoehe; }
+			else if (winkel > 100 && winkel <= 200) { xp = weite; yp = -hoehe; }
+			else if (winkel > 200 && winkel <= 300) { xp = -weite; yp = -hoehe; }
+			else { xp = -weite; yp = hoehe; }
 		}
 
 		protected override void OnRender(DrawingContext dc) {
