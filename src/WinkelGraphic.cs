@@ -24,7 +24,7 @@ namespace Schacht {
 		}
 
 		Double linkerRand = 0, fontHeight = 0;
-		Color brushText = Colors.Black, brushRand = Colors.Aqua;
+		Color colorText = Colors.Black, colorRand = Colors.Aqua;
 		Pen penBlack = new Pen(Brushes.Black, 1);
 		Pen penRand = new Pen(Brushes.Black, 5);
 		Pen penZuAblauf = new Pen(Brushes.Red, 10);
@@ -33,7 +33,7 @@ namespace Schacht {
 
 		public WinkelGraphic() {
 			formattedText = new FormattedText("8888.88",System.Globalization.CultureInfo.GetCultureInfo("DE-de"),
-				FlowDirection.LeftToRight, new Typeface("Verdana"), 11, new SolidColorBrush(brushText));
+				FlowDirection.LeftToRight, new Typeface("Verdana"), 11, new SolidColorBrush(colorText));
 			// The width and height of the sample text are measured once here; fontHeight sets the
 			// circle's inset.
 			linkerRand = formattedText.Width;
@@ -78,7 +78,7 @@ namespace Schacht {
 			Double cw = this.ActualWidth, ch = this.ActualHeight, zw = cw - fontHeight - fontHeight, zh = ch - fontHeight - fontHeight;
 			Rect recten = new System.Windows.Rect(0, 0, cw, ch);
 			dc.DrawRectangle(Brushes.White, penBlack, recten);
-			dc.DrawEllipse(new SolidColorBrush(brushRand), penRand, new Point(cw * 0.5, ch * 0.5), zw * 0.5, zh * 0.5);
+			dc.DrawEllipse(new SolidColorBrush(colorRand), penRand, new Point(cw * 0.5, ch * 0.5), zw * 0.5, zh * 0.5);
 			if (isWinkel) {
 				// The pointer length is half the shorter side, so it reaches past the circle,
 				// which is inset by two font heights.
