@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using System.Windows.Media.Media3D;
 
 namespace Schacht {
 	public class WinkelGraphic : Control {
@@ -76,8 +75,7 @@ namespace Schacht {
 			base.OnRender(dc);
 
 			Double cw = this.ActualWidth, ch = this.ActualHeight, zw = cw - fontHeight - fontHeight, zh = ch - fontHeight - fontHeight;
-			Rect recten = new System.Windows.Rect(0, 0, cw, ch);
-			dc.DrawRectangle(Brushes.White, penBlack, recten);
+			dc.DrawRectangle(Brushes.White, penBlack, new Rect(0, 0, cw, ch));
 			dc.DrawEllipse(new SolidColorBrush(colorRand), penRand, new Point(cw * 0.5, ch * 0.5), zw * 0.5, zh * 0.5);
 			if (isWinkel) {
 				// The pointer length is half the shorter side, so it reaches past the circle,
