@@ -8,7 +8,7 @@ namespace Schacht {
 		FormattedText formattedText;
 
 		/// <summary>
-		/// Die value muss zwischen 0.0 und 400.0 liegen. (400.0: Wert im Urzeigersinn nach oben)
+		/// Der Wert muss zwischen 0.0 und 400.0 liegen. (400.0: Wert im Uhrzeigersinn nach oben)
 		/// </summary>
 		public Double Winkel {
 			get {
@@ -42,7 +42,7 @@ namespace Schacht {
 		/// <summary>
 		/// Berechnet die Weite und Höhe des Zeigers anhand des Kreisradius.
 		/// </summary>
-		/// <param name="winkel">value zwischen 0.0 und 400.0</param>
+		/// <param name="winkel">Wert zwischen 0.0 und 400.0</param>
 		/// <param name="r">Radius des Kreises</param>
 		/// <param name="xp">Output: Weite des Zeigers</param>
 		/// <param name="yp">Output: Höhe des Zeigers</param>
